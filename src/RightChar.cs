@@ -76,7 +76,7 @@ public class RightChar : MonoBehaviour
 								// The push only happens when a press and ground contact are both
 								// pending; both flags are then cleared, so each press pushes at
 								// most once.
-								GameObject.Find ("SolBacak").gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 150000));
+								GameObject.Find ("SagBacak").gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 150000));
 								force = false;//zipla kodlarý
 								onGround = false;
 						}
