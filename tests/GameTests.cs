@@ -398,6 +398,8 @@ public class GameTests
 		pad.SendMessage ("oneplayerRed_twobuttonsmode1KickRelease");
 		pad.SendMessage ("twoplayersBlue_twobuttonsmode2KickHold");
 		Assert.Equal (new[] { -1000, -1000, 0 }, new[] { "RedPlayer1/LeftLeg", "BluePlayer2/LeftLeg", "BluePlayer1/LeftLeg" }.Select (Motor));
+		pad.SendMessage ("twoplayersBlue_twobuttonsmode2KickRelease");
+		Assert.Equal (1000, Motor ("BluePlayer2/RightLeg"));
 	}
 
 	// 16
@@ -514,9 +516,14 @@ public class GameTests
 		ms.nextRoundforWrestle ();
 		Engine.Step (1.4f);
 		Hit ("SolBacak", "Ground", "OnCollisionEnter2D");
+		Engine.Press (KeyCode.UpArrow);
 		Engine.Press (KeyCode.W);
 		Engine.Step (0.04f);
+		Assert.Equal ("(0.00, 0.00)", sag.velocity.ToString ());
 		Assert.Equal ("(600.00, 1400.00)", sol.velocity.ToString ());
+		Hit ("SagBacak", "Ground", "OnCollisionEnter2D");
+		Engine.Step (0.04f);
+		Assert.Equal ("(0.00, 0.00)", sag.velocity.ToString ());
 	}
 
 	[Fact]
