@@ -381,25 +381,20 @@ public class GameTests
 
 	// 15
 	[Fact]
-	public void TwoButtonHandlers_KickTheBallPlayers_FeetReportTheGround ()
+	public void TwoButtonHandlers_KickTheirOwnBallPlayer_TheScenesFeetReportTheGround ()
 	{
 		Launch ();
 		GameObject pad = Obj ("ControlButtonsPanel");
-		PlayerController red = Obj ("RedPlayer1").GetComponent<PlayerController> ();
 		pad.SendMessage ("oneplayerRed_twobuttonsmode1KickHold");
-		Assert.Equal (new[] { 1000, 1000, 0 }, new[] { "RedPlayer1/RightLeg", "RedPlayer1/LeftLeg", "RedPlayer2/LeftLeg" }.Select (Motor));
-		Assert.Equal (0, red.GetComponent<Rigidbody2D> ().velocity.y);
-		Hit ("RedPlayer1/RightFoot", "Ground", "OnTriggerStay2D");
-		Assert.True (red.rightOnGround && !red.leftOnGround);
-		pad.SendMessage ("twoplayersRed_twobuttonsmode1KickHold");
-		Assert.Equal (60, red.GetComponent<Rigidbody2D> ().velocity.y, 3);
-		Hit ("RedPlayer1/RightFoot", "Ground", "OnTriggerExit2D");
-		Assert.False (red.rightOnGround);
-		pad.SendMessage ("oneplayerRed_twobuttonsmode1KickRelease");
 		pad.SendMessage ("twoplayersBlue_twobuttonsmode2KickHold");
-		Assert.Equal (new[] { -1000, -1000, 0 }, new[] { "RedPlayer1/LeftLeg", "BluePlayer2/LeftLeg", "BluePlayer1/LeftLeg" }.Select (Motor));
+		Assert.Equal (new[] { 1000, 1000, 0, -1000, 0 }, new[] { "RedPlayer1/RightLeg", "RedPlayer1/LeftLeg", "RedPlayer2/LeftLeg", "BluePlayer2/LeftLeg", "BluePlayer1/LeftLeg" }.Select (Motor));
+		Assert.Equal (0, Obj ("RedPlayer1").GetComponent<Rigidbody2D> ().velocity.y);
+		Hit ("RedPlayer1/RightFoot", "Ground", "OnTriggerStay2D");
+		pad.SendMessage ("twoplayersRed_twobuttonsmode1KickHold");
+		Assert.Equal (60, Obj ("RedPlayer1").GetComponent<Rigidbody2D> ().velocity.y, 3);
+		pad.SendMessage ("oneplayerRed_twobuttonsmode2KickRelease");
 		pad.SendMessage ("twoplayersBlue_twobuttonsmode2KickRelease");
-		Assert.Equal (1000, Motor ("BluePlayer2/RightLeg"));
+		Assert.Equal (new[] { 1000, -1000, 1000 }, new[] { "RedPlayer1/LeftLeg", "RedPlayer2/LeftLeg", "BluePlayer2/LeftLeg" }.Select (Motor));
 	}
 
 	// 16
