@@ -51,8 +51,8 @@ public class Bot : MonoBehaviour {
 	}
 	public void player_Reset()
 	{
-		oturtSol();
-		oturtSag();
+		GameObject.Find("SolGot").GetComponent<SolKarakter>().oturt();
+		GameObject.Find("SagGot").GetComponent<SagKarakter>().oturt();
 	}
 	
 	
@@ -75,10 +75,10 @@ public class Bot : MonoBehaviour {
 					{GameObject.Find("effectSource").gameObject.GetComponent<effectController>().PlayJump();}
 					yield return new WaitForSeconds(0.01f);}
 				
-				else if(player.transform.eulerAngles.z<-140 && player.transform.eulerAngles.z>=-180)
+				else if(player.transform.eulerAngles.z-360<-140 && player.transform.eulerAngles.z-360>=-180)
 				{ziplatSol(); GameObject.Find("effectSource").gameObject.GetComponent<effectController>().PlayJump(); yield return new WaitForSeconds(0.01f);}
 				
-				else if(player.transform.eulerAngles.z<-50 && player.transform.eulerAngles.z>-140)
+				else if(player.transform.eulerAngles.z-360<-50 && player.transform.eulerAngles.z-360>-140)
 				{ oturtSol(); yield return new WaitForSeconds(1f); ziplatSol(); GameObject.Find("effectSource").gameObject.GetComponent<effectController>().PlayJump();
 					yield return new WaitForSeconds(1f);}
 				

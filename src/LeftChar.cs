@@ -42,7 +42,7 @@ public class LeftChar : MonoBehaviour {
 
 	/// <summary>
 	/// Press 1 kicks, 2 returns the leg, anything else idles; both active branches end by setting 3
-	/// so the motors stop after 0.1 s.
+	/// so the motors stop after 0.1 s, unless a press or release came during that wait.
 	/// </summary>
 	IEnumerator MotorUpdate()  {
 
@@ -74,7 +74,7 @@ public class LeftChar : MonoBehaviour {
 			hjSolBaldir.motor = SolBaldirMotor;
 			hjSolBacak.motor = SolBacakMotor;
 			
-			Press = 3;
+			if (Press == 1) {Press = 3;}
 			
 			
 			
@@ -92,7 +92,7 @@ public class LeftChar : MonoBehaviour {
 			SolBaldirMotor.motorSpeed = 0;
 			hjSolBaldir.motor = SolBaldirMotor;
 			hjSolBacak.motor = SolBacakMotor;
-			Press = 3;
+			if (Press == 2) {Press = 3;}
 			
 			
 			

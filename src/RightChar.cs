@@ -88,8 +88,8 @@ public class RightChar : MonoBehaviour
 			hjSagBaldir.motor = SagBaldirMotor;
 			hjSagBacak.motor = SagBacakMotor;
 			// After a 0.5 second spring or crouch the motors stop and the state goes idle until
-			// the next key event.
-			Press = 3;
+			// the next key event; one that came during the wait is kept for the next step.
+			if (Press == 1) {Press = 3;}
 		} else if (Press == 2) {
 			SagBacakMotor.motorSpeed = -1000f;
 			SagBaldirMotor.motorSpeed = 1000f;
@@ -100,7 +100,7 @@ public class RightChar : MonoBehaviour
 			SagBaldirMotor.motorSpeed = 0f;
 			hjSagBaldir.motor = SagBaldirMotor;
 			hjSagBacak.motor = SagBacakMotor;
-			Press = 3;
+			if (Press == 2) {Press = 3;}
 		} else{
 			SagBacakMotor.motorSpeed = 0f;
 			SagBaldirMotor.motorSpeed = 0f;

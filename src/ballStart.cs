@@ -138,14 +138,15 @@ public class ballStart : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Every 5 seconds it pushes the ball 100 units further along its current vertical direction,
-	/// so it cannot settle on the ground; it runs from Start for as long as the ball lives.
+	/// Every 5 seconds it pushes the ball 100 units further along its current vertical direction
+	/// (up when it is at rest), so it cannot settle on the ground; it runs from Start for as long as
+	/// the ball lives.
 	/// </summary>
 	IEnumerator ball_NoNeedOnground(){
 		yield return new WaitForSeconds (5f);
 			
 			if(canJump){
-				if (gameObject.GetComponent<Rigidbody2D> ().velocity.y <= 0) {
+				if (gameObject.GetComponent<Rigidbody2D> ().velocity.y < 0) {
 					gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, -100));
 				} else if (gameObject.GetComponent<Rigidbody2D> ().velocity.y >= 0) {
 					gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 100));

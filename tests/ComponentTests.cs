@@ -202,6 +202,13 @@ public class ComponentTests
 		Engine.Release (key);
 		Engine.Step (0.04f);
 		Legs (side, -1000 * s, 1000 * s);
+		// A press during the crouch, and a release during the spring, each take effect after it.
+		Engine.Press (key);
+		Engine.Step (hold + 0.04f);
+		Legs (side, 5000 * s, -5000 * s);
+		Engine.Release (key);
+		Engine.Step (hold + 0.04f);
+		Legs (side, -1000 * s, 1000 * s);
 	}
 
 	[Theory]

@@ -100,6 +100,11 @@ public class GameTests
 		Engine.Press (KeyCode.UpArrow);
 		Engine.Step (1.1f);
 		Assert.All (sample (), Assert.True);
+		// Tilted past -140 degrees (Unity reports 210), the bot springs on every pass.
+		Engine.Release (KeyCode.UpArrow);
+		Obj ("WrestlePlayer").transform.eulerAngles = new Vector3 (0, 0, -150);
+		Engine.Step (0.1f);
+		Assert.All (sample (), Assert.True);
 	}
 
 	// 3
@@ -253,7 +258,14 @@ public class GameTests
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal ("0", Obj ("BlueScoreLabel").GetComponent<UILabel> ().text);
 		Assert.False (ms.canWrestle);
-		Engine.Step (1.4f);
+		// A second rematch from a pause in the ready cue starts the cue over.
+		Engine.Step (0.5f);
+		Engine.Press (KeyCode.Escape);
+		Engine.Step (0.1f);
+		Obj ("MainObj").SendMessage ("rematchButtonFunction_InGame");
+		Engine.Step (1f);
+		Assert.False (ms.canWrestle);
+		Engine.Step (0.4f);
 		Assert.True (ms._1player && ms.canWrestle);
 		Engine.Press (KeyCode.Escape);
 		Engine.Step (0.1f);
@@ -263,6 +275,15 @@ public class GameTests
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (new[] { 1f, 0f }, new[] { "MainMenuButtonsPanel", "InGamePanel" }.Select (Alpha));
 		Assert.True (Obj ("MenuGround").activeSelf);
+		// Leaving from a pause in the ready cue: no wrestling and no cue on the menu.
+		Obj ("MainObj").SendMessage ("onePlayerStart");
+		Engine.Step (0.5f);
+		Engine.Press (KeyCode.Escape);
+		Engine.Step (0.1f);
+		Obj ("MainObj").SendMessage ("returnMenuinGame");
+		Engine.Step (2f);
+		Assert.False (ms.canWrestle);
+		Assert.Equal (new[] { 0f, 0f }, new[] { "ready_Sprite", "wrestle_Sprite" }.Select (Alpha));
 	}
 
 	// 9
@@ -436,7 +457,7 @@ public class GameTests
 		Launch ();
 		Rigidbody2D ball = Obj ("Top").GetComponent<Rigidbody2D> ();
 		Engine.Step (5f);
-		Assert.Equal ("(0.00, -2.00)", ball.velocity.ToString ());
+		Assert.Equal ("(0.00, 2.00)", ball.velocity.ToString ());
 		string[] log = Out (() => Hit ("Top", "Pota", "OnCollisionEnter2D"));
 		Assert.Equal (Enumerable.Repeat ("sound: goalPostHit", 6).Append ("sound: ballHit"), log);
 		ball.velocity = new Vector2 (3, 2);
