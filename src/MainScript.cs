@@ -99,13 +99,7 @@ public class MainScript : MonoBehaviour {
     }
 	//resetAllVariables
 	public void resetAllVariablesForQuit () {
-		// A ready/wrestle cue paused midway is stopped here, and its sprites hidden, so that it
-		// cannot allow wrestling on the menu.
-		StopCoroutine ("playerresetupdatechanger");
-		TweenScale.Begin (GameObject.Find ("ready_Sprite"), 0.2f, new Vector3 (0, 0, 0));
-		TweenAlpha.Begin (GameObject.Find ("ready_Sprite"), 0.25f, 0f);
-		TweenScale.Begin (GameObject.Find ("wrestle_Sprite"), 0.2f, new Vector3 (0, 0, 0));
-		TweenAlpha.Begin (GameObject.Find ("wrestle_Sprite"), 0.25f, 0f);
+		stopCue ();
 		// Unlike resetAllVariablesForStart, this also clears the mode flags. The next Update then
 		// treats the screen as the main menu.
 		_1player = _2players = _penaltymode = canWrestle = goalWidgetEnable = ayakgeridetutucu = gameEndFlag = quitFlag = redCostimizeEnable = blueCostimizeEnable = cpuMode = stoppedFlag = settingsOpenFlag  = false;
@@ -208,8 +202,7 @@ public class MainScript : MonoBehaviour {
     /// yield finishes.
     /// </summary>
     public void playersReset() {
-		// A cue still running from an earlier round is stopped first, so it cannot cut this one short.
-		StopCoroutine("playerresetupdatechanger");
+		stopCue ();
 		StartCoroutine("playerresetupdatechanger");
 
 		GameObject.Find ("SagGot").gameObject.GetComponent<SagKarakter> ().sagTekHak = true;
@@ -221,6 +214,18 @@ public class MainScript : MonoBehaviour {
 
 
 
+	/// <summary>
+	/// Stops a ready/wrestle cue that is still running, paused or not, and hides its sprites, so that
+	/// it can neither cut a new cue short nor allow wrestling on the menu.
+	/// </summary>
+	private void stopCue () {
+		StopCoroutine ("playerresetupdatechanger");
+		TweenScale.Begin (GameObject.Find ("ready_Sprite"), 0.2f, new Vector3 (0, 0, 0));
+		TweenAlpha.Begin (GameObject.Find ("ready_Sprite"), 0.25f, 0f);
+		TweenScale.Begin (GameObject.Find ("wrestle_Sprite"), 0.2f, new Vector3 (0, 0, 0));
+		TweenAlpha.Begin (GameObject.Find ("wrestle_Sprite"), 0.25f, 0f);
+	}
+
 	private IEnumerator playerresetupdatechanger () {
 
 		// Wrestling is locked until the "wrestle" cue. canWrestle and ayakgeridetutucu switch
@@ -229,9 +234,6 @@ public class MainScript : MonoBehaviour {
         GameObject.Find("WrestlePlayer").gameObject.GetComponent<Reset>().resetPlayer();
 		ayakgeridetutucu = true;
 
-		// Hides a wrestle sprite left up by a cue stopped in playersReset.
-		TweenScale.Begin (GameObject.Find ("wrestle_Sprite"), 0.2f, new Vector3 (0, 0, 0));
-		TweenAlpha.Begin (GameObject.Find ("wrestle_Sprite"), 0.25f, 0f);
 		TweenScale.Begin (GameObject.Find ("ready_Sprite"), 0.2f, new Vector3 (1, 1, 1));
 		TweenAlpha.Begin (GameObject.Find ("ready_Sprite"), 0.25f, 1f);
 		// The ready sprite shows for about 0.1 s + 1.2 s of scaled time before the wrestle sprite
