@@ -77,8 +77,8 @@ public class MainScript : MonoBehaviour {
     void Start() {
 		StartCoroutine("musicByRoutin");
 		
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen awake during play.
-		Screen.sleepTimeout = (-1);
+		// Keeps the screen awake during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		zeminmenu.gameObject.SetActive(true);
 		// Every mode and overlay flag starts false, so the first Update takes the main-menu Escape
 		// branch.
