@@ -41,10 +41,8 @@ public class Reset : MonoBehaviour
 		GameObject leftAss = GameObject.Find ("SolGot").gameObject;	
 		GameObject rightUpLeg = GameObject.Find ("SagBaldir").gameObject;
 		GameObject leftUpLeg = GameObject.Find ("SolBaldir").gameObject;
-		// The Sol name is stored in a variable called right and the Sag name in one called left;
-		// go by the name strings, not the variable names.
-		GameObject rightDownLeg = GameObject.Find ("SolBacak").gameObject;
-		GameObject leftDownLeg = GameObject.Find ("SagBacak").gameObject;
+		GameObject leftDownLeg = GameObject.Find ("SolBacak").gameObject;
+		GameObject rightDownLeg = GameObject.Find ("SagBacak").gameObject;
 		body.GetComponent<Rigidbody2D> ().isKinematic = true;
 		body.transform.localEulerAngles = new Vector3 (0, 0, 0);
 		body.GetComponent<Rigidbody2D> ().velocity = Vector3.zero;			
@@ -75,19 +73,15 @@ public class Reset : MonoBehaviour
 		leftUpLeg.transform.localEulerAngles = Vector3.zero;
 		leftUpLeg.GetComponent<Rigidbody2D> ().velocity = Vector3.zero;			
 		leftUpLeg.GetComponent<Rigidbody2D> ().angularVelocity = 0;
-		rightDownLeg.GetComponent<Rigidbody2D> ().isKinematic = true;
-		rightDownLeg.transform.localEulerAngles = Vector3.zero;
-		rightDownLeg.GetComponent<Rigidbody2D> ().velocity = Vector3.zero;			
-		rightDownLeg.GetComponent<Rigidbody2D> ().angularVelocity = 0;
 		leftDownLeg.GetComponent<Rigidbody2D> ().isKinematic = true;
 		leftDownLeg.transform.localEulerAngles = Vector3.zero;
 		leftDownLeg.GetComponent<Rigidbody2D> ().velocity = Vector3.zero;			
 		leftDownLeg.GetComponent<Rigidbody2D> ().angularVelocity = 0;
-		Vector3 screenCenter = transform.position;
-		// The value read on the line above is discarded; this object is always placed at (0,
-		// -0.15, -10).
-		screenCenter = new Vector3 (0, -0.15f, -10f);
-		transform.position = screenCenter;
+		rightDownLeg.GetComponent<Rigidbody2D> ().isKinematic = true;
+		rightDownLeg.transform.localEulerAngles = Vector3.zero;
+		rightDownLeg.GetComponent<Rigidbody2D> ().velocity = Vector3.zero;			
+		rightDownLeg.GetComponent<Rigidbody2D> ().angularVelocity = 0;
+		transform.position = new Vector3 (0, -0.15f, -10f);
 
 
 	}
@@ -104,8 +98,8 @@ public class Reset : MonoBehaviour
 		GameObject leftAss = GameObject.Find ("SolGot").gameObject;	
 		GameObject rightUpLeg = GameObject.Find ("SagBaldir").gameObject;
 		GameObject leftUpLeg = GameObject.Find ("SolBaldir").gameObject;
-		GameObject rightDownLeg = GameObject.Find ("SolBacak").gameObject;
-		GameObject leftDownLeg = GameObject.Find ("SagBacak").gameObject;
+		GameObject leftDownLeg = GameObject.Find ("SolBacak").gameObject;
+		GameObject rightDownLeg = GameObject.Find ("SagBacak").gameObject;
 		// Unity does not advance kinematic bodies by physics, so the reset pose holds for this
 		// wait before gravity and the joints act again.
 		yield return new WaitForSeconds (0.1f);
@@ -119,8 +113,8 @@ public class Reset : MonoBehaviour
 		leftAss.GetComponent<Rigidbody2D> ().isKinematic = false;	
 		rightUpLeg.GetComponent<Rigidbody2D> ().isKinematic = false;		
 		leftUpLeg.GetComponent<Rigidbody2D> ().isKinematic = false;
-		rightDownLeg.GetComponent<Rigidbody2D> ().isKinematic = false;
 		leftDownLeg.GetComponent<Rigidbody2D> ().isKinematic = false;
+		rightDownLeg.GetComponent<Rigidbody2D> ().isKinematic = false;
 	}
 	
 }
