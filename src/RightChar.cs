@@ -77,7 +77,7 @@ public class RightChar : MonoBehaviour
 								// pending; both flags are then cleared, so each press pushes at
 								// most once.
 								GameObject.Find ("SagBacak").gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (0, 150000));
-								force = false;//zipla kodlarý
+								force = false;//zipla kodları
 								onGround = false;
 						}
 			hjSagBaldir.motor = SagBaldirMotor;

@@ -72,14 +72,14 @@ public class SagKarakter : MonoBehaviour
 										Bacak.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-30000, 70000));				
 										sagTekHak = false;
 								}
-								force = false;//zipla kodlarý
+								force = false;//zipla kodları
 								// Ground and press are used up even when the push is blocked, so a
 								// new landing and a new press are needed before another try.
 								onGround = false;
 						}
 				} else if (Press == 2) {
 						
-						otur ();//forse falansýz
+						otur ();//forse falansız
 				}
 	}
 

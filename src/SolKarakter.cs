@@ -63,12 +63,12 @@ public class SolKarakter : MonoBehaviour
 					Bacak.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (30000, 70000));
 					solTekHak = false;
 				}
-				force = false;//zipla kodlarý
+				force = false;//zipla kodları
 				onGround = false;
 			}
 		} else if (Press == 2) {
 			
-			otur ();//forse falansýz
+			otur ();//forse falansız
 		}
 	}
 	
