@@ -28,7 +28,7 @@ public class Player_AI : MonoBehaviour {
 		cpuFlag =  GameObject.Find("MainObj").gameObject.GetComponent<MainScript>().cpuMode;
 		
 		
-		if(cpuFlag && cpuFlag && canKick && !startWaitFlag){
+		if(cpuFlag && canKick && !startWaitFlag){
 		}
 	}
 	
