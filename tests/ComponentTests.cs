@@ -1,5 +1,5 @@
-// Jobs 17, 18, 19 and the two-button player: components that are not in the game's scene, each on objects
-// made for the test with the names and tags the component looks up.
+// Components that are not in the game's scene, each on objects made for the test with the names and tags
+// the component looks up.
 using UnityEngine;
 using Xunit;
 
@@ -31,7 +31,7 @@ public class ComponentTests
 		return c.transform.FindChild (path).GetComponent<HingeJoint2D> ();
 	}
 
-	// Job 17: the punching player, its arms, mouth and two LegGraundCheck feet.
+	// The punching player, its arms, mouth and two LegGraundCheck feet.
 	static PlayerScript Puncher ()
 	{
 		Engine.NewScene ();
@@ -152,7 +152,7 @@ public class ComponentTests
 		Assert.Equal (-20, rb.angularVelocity);
 	}
 
-	// Job 18: LeftChar (W, "Sol" joints) and RightChar (UpArrow, "Sag" joints) mirror each other's speeds.
+	// LeftChar (W, "Sol" joints) and RightChar (UpArrow, "Sag" joints) mirror each other's speeds.
 	static GameObject Driver (bool left)
 	{
 		Engine.NewScene ();
@@ -244,7 +244,7 @@ public class ComponentTests
 		Assert.False (c.OnGround);
 	}
 
-	// Job 19: camera helpers.
+	// Camera helpers.
 	[Fact]
 	public void FollowCameraStepsAQuarterTowardTargetPlusOffsetKeepingDepth ()
 	{
@@ -305,7 +305,7 @@ public class ComponentTests
 		Assert.Equal (4.1, shadow.transform.position.y, 4);
 	}
 
-	// The two-button player (job 15's PlayerController) with its GroundCheck feet.
+	// The two-button player (PlayerController) with its GroundCheck feet.
 	static PlayerController Kicker ()
 	{
 		Engine.NewScene ();

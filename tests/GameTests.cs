@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each job of JOBS.md (1 to 16, and 20) through the example's scene, then the rules they rest on.</summary>
+/// <summary>The game through the example's scene, then the rules it rests on.</summary>
 public class GameTests
 {
 	/// <summary>A new launch (a first one unless told), and the match that the start method begins, past its ready cue.</summary>
@@ -52,7 +52,6 @@ public class GameTests
 		return w.ToString ().Split (Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 	}
 
-	// 1
 	[Fact]
 	public void Launch_FirstStartStoresTheDefaultsAndShowsTheMenu ()
 	{
@@ -66,7 +65,6 @@ public class GameTests
 		Assert.Equal (-290, Obj ("musicByComposer").transform.localPosition.y, 2);
 	}
 
-	// 2
 	[Fact]
 	public void OnePlayerStart_PicksOneArenaResetsAndCuesTheWrestleWithTheBell ()
 	{
@@ -107,7 +105,6 @@ public class GameTests
 		Assert.All (sample (), Assert.True);
 	}
 
-	// 3
 	[Fact]
 	public void TwoPlayerStart_ShowsTheHintOfTheButtonSetting ()
 	{
@@ -123,7 +120,6 @@ public class GameTests
 		}
 	}
 
-	// 4
 	[Fact]
 	public void PenaltyMode_SetsTheModeAndShowsItsHint ()
 	{
@@ -135,7 +131,6 @@ public class GameTests
 		Assert.Empty (log);
 	}
 
-	// 5
 	[Fact]
 	public void Controls_KeysAndOneButtonHandlersDriveTheHingeMotors ()
 	{
@@ -158,7 +153,6 @@ public class GameTests
 		Assert.Equal (-400, Motor ("SagBaldir"));
 	}
 
-	// 6
 	[Fact]
 	public void Goal_ScoresInSlowMotionOnceThenStartsTheNextRound ()
 	{
@@ -197,7 +191,6 @@ public class GameTests
 		Assert.DoesNotContain ("sound: matchGoesOn", log);
 	}
 
-	// 7
 	[Fact]
 	public void WinScreen_RematchKeepsTheMode_MenuResetsEverything ()
 	{
@@ -225,7 +218,6 @@ public class GameTests
 		Assert.Equal (new[] { 1f, 0f }, new[] { "MainMenuButtonsPanel", "EndGamePanel" }.Select (Alpha));
 	}
 
-	// 8
 	[Fact]
 	public void Escape_PausesAMatchAndResumesIt ()
 	{
@@ -286,7 +278,6 @@ public class GameTests
 		Assert.Equal (new[] { 0f, 0f }, new[] { "ready_Sprite", "wrestle_Sprite" }.Select (Alpha));
 	}
 
-	// 9
 	[Fact]
 	public void Escape_OnTheMenuCountsDown_ASecondEscapeQuits ()
 	{
@@ -312,7 +303,6 @@ public class GameTests
 		Assert.Equal (new[] { "App quit" }, log);
 	}
 
-	// 10
 	[Fact]
 	public void Settings_TogglesFlipPrefs_ANewLaunchRestoresThem ()
 	{
@@ -335,7 +325,6 @@ public class GameTests
 		Assert.Equal (2, Obj ("effectsToggleSprite").transform.localScale.x);
 	}
 
-	// 11
 	[Fact]
 	public void Replays_EachRoundRecords_AGoalStopsIt_ButtonsReachEveryplay ()
 	{
@@ -357,7 +346,6 @@ public class GameTests
 		Assert.Equal (new[] { "replay: playing the last recording", "replay: playing the last recording", "replay: panel opened" }, log);
 	}
 
-	// 12
 	[Fact]
 	public void Ads_RequestedAtAMatchStart_ShownOnLeavingIt ()
 	{
@@ -366,7 +354,6 @@ public class GameTests
 		Assert.Contains ("ad: interstitial shown", Out (() => Obj ("MainObj").SendMessage ("returnMenuinGame")));
 	}
 
-	// 13
 	[Fact]
 	public void Sounds_EachCallPlaysItsClip_NoneWhileEffectsAreOff ()
 	{
@@ -382,7 +369,6 @@ public class GameTests
 		Assert.Empty (Out (all));
 	}
 
-	// 14
 	[Fact]
 	public void Escape_ClosesAnOpenCustomizationPanelBeforeSettings ()
 	{
@@ -400,7 +386,6 @@ public class GameTests
 		Assert.Equal (new[] { 0f, 1f, 0f }, new[] { "BlueCustomPanel", "SettingsPanel", "quitPanel" }.Select (Alpha));
 	}
 
-	// 15
 	[Fact]
 	public void TwoButtonHandlers_KickTheirOwnBallPlayer_TheScenesFeetReportTheGround ()
 	{
@@ -418,7 +403,6 @@ public class GameTests
 		Assert.Equal (new[] { 1000, -1000, 1000 }, new[] { "RedPlayer1/LeftLeg", "RedPlayer2/LeftLeg", "BluePlayer2/LeftLeg" }.Select (Motor));
 	}
 
-	// 16
 	[Fact]
 	public void Ball_FirstHitFromAnAirbornePlayerSendsItAway_FadeBlinksAndRearmsIt ()
 	{
@@ -495,7 +479,6 @@ public class GameTests
 		Assert.Equal ("(2.50, 2.00)", ball.velocity.ToString ());
 	}
 
-	// 20
 	[Fact]
 	public void Host_RunsTypedCommandsUntilTheGameQuits ()
 	{
@@ -510,7 +493,7 @@ public class GameTests
 			"unknown command: fly MainObj", "no object Nowhere", "ad: interstitial shown", "Ad Showd - User", "App quit" }, log);
 	}
 
-	// The rules the jobs rest on.
+	// The rules the game rests on.
 	[Fact]
 	public void OnePush_ALandingAndAPressPushOnce_TheFirstPushUsesUpBothTillTheNextRound ()
 	{
