@@ -52,8 +52,9 @@ public static class Scene
 		foreach (string name in new[] { "musicToggleSprite", "effectsToggleSprite", "replaysToggleSprite", "twoButtonsToggleSprite", "everyPlayOpenButton" })
 			Obj (name).AddComponent<UISprite> ();
 		foreach (string name in new[] { "goalSprite", "whoScores", "ready_Sprite", "wrestle_Sprite" }) {
-			Obj (name).AddComponent<UISprite> ().alpha = 0;
-			GameObject.Find (name).transform.localScale = Vector3.zero;
+			GameObject sprite = Obj (name);
+			sprite.AddComponent<UISprite> ().alpha = 0;
+			sprite.transform.localScale = Vector3.zero;
 		}
 		Obj ("MainMenuButtonsPanel").AddComponent<UIWidget> ();
 		foreach (string name in new[] { "InGamePanel", "SettingsPanel", "quitPanel", "EndGamePanel", "GoalPanel", "onePlayer_oneButtonMode",

@@ -56,9 +56,11 @@ namespace UnityEngine
 
 		public static Camera main {
 			get {
-				foreach (GameObject o in Engine.objects)
-					if (o.tag == "MainCamera" && o.activeInHierarchy && o.GetComponent<Camera> () != null && o.GetComponent<Camera> ().enabled)
-						return o.GetComponent<Camera> ();
+				foreach (GameObject o in Engine.objects) {
+					Camera c = o.GetComponent<Camera> ();
+					if (o.tag == "MainCamera" && o.activeInHierarchy && c != null && c.enabled)
+						return c;
+				}
 				return null;
 			}
 		}
