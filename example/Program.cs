@@ -43,15 +43,9 @@ public static class Host
 			Console.WriteLine (w.Length < 2 ? "unknown command: " + string.Join (" ", w) : "no object " + w [1]);
 		else if (w [0] == "click" && w.Length == 3)
 			go.SendMessage (w [2]);
-		else if ((w [0] == "trigger" || w [0] == "touch") && w.Length == 3 && other) {
-			Collider2D col = other.GetComponent<Collider2D> () ?? other.AddComponent<Collider2D> ();
-			if (w [0] == "touch")
-				Engine.Message (go, "OnCollisionEnter2D", new Collision2D (col));
-			else {
-				Engine.Message (go, "OnTriggerEnter2D", col);
-				Engine.Message (go, "OnTriggerStay2D", col);
-			}
-		} else if (w [0] == "turn" && w.Length == 3) {
+		else if ((w [0] == "trigger" || w [0] == "touch") && w.Length == 3 && other)
+			Contact (go, other, w [0] == "touch");
+		else if (w [0] == "turn" && w.Length == 3) {
 			Vector3 e = go.transform.eulerAngles;
 			go.transform.eulerAngles = new Vector3 (e.x, e.y, float.Parse (w [2], CultureInfo.InvariantCulture));
 		} else if (w [0] == "show" && w.Length == 2)
@@ -62,8 +56,20 @@ public static class Host
 			Console.WriteLine (w.Length > 2 && !other ? "no object " + w [2] : "unknown command: " + string.Join (" ", w));
 	}
 
+	/// <summary>other enters go's trigger (the enter and stay messages), or with touch collides with go.</summary>
+	public static void Contact (GameObject go, GameObject other, bool touch)
+	{
+		Collider2D col = other.GetComponent<Collider2D> () ?? other.AddComponent<Collider2D> ();
+		if (touch)
+			Engine.Message (go, "OnCollisionEnter2D", new Collision2D (col));
+		else {
+			Engine.Message (go, "OnTriggerEnter2D", col);
+			Engine.Message (go, "OnTriggerStay2D", col);
+		}
+	}
+
 	/// <summary>An object by name, active or not, or by a path such as RedPlayer1/Head.</summary>
-	static GameObject Lookup (string path)
+	public static GameObject Lookup (string path)
 	{
 		string[] parts = path.Split ('/', 2);
 		GameObject go = Engine.objects.FirstOrDefault (o => o.name == parts [0]);

@@ -141,7 +141,7 @@ public static class Scene
 		return label;
 	}
 
-	static GameObject Obj (string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
+	public static GameObject Obj (string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
 	{
 		GameObject go = new GameObject (name);
 		go.transform.parent = parent ? parent.transform : null;

@@ -2,18 +2,10 @@
 // the component looks up.
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class ComponentTests
 {
-	static GameObject Obj (string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
-	{
-		GameObject go = new GameObject (name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3 (x, y, z);
-		return go;
-	}
-
 	static Collider2D Col (string tag)
 	{
 		GameObject go = Obj ("Floor");

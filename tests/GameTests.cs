@@ -21,23 +21,13 @@ public class GameTests
 		return Obj ("MainObj").GetComponent<MainScript> ();
 	}
 
-	static GameObject Obj (string path)
-	{
-		string[] p = path.Split ('/');
-		GameObject go = Engine.objects.First (o => o.name == p [0]);
-		return p.Length > 1 ? go.transform.FindChild (p [1]).gameObject : go;
-	}
+	static GameObject Obj (string path) { return Host.Lookup (path); }
 
 	static float Alpha (string name) { return Obj (name).GetComponent<UIWidget> ().alpha; }
 	static int Motor (string name) { return (int)Math.Round (Obj (name).GetComponent<HingeJoint2D> ().motor.motorSpeed); }
 
-	/// <summary>other enters obj's trigger, or with message "OnCollisionEnter2D" collides with it.</summary>
-	static void Hit (string obj, string other, string message = "OnTriggerEnter2D")
-	{
-		GameObject o = Obj (other);
-		Collider2D c = o.GetComponent<Collider2D> () ?? o.AddComponent<Collider2D> ();
-		Engine.Message (Obj (obj), message, message == "OnCollisionEnter2D" ? new Collision2D (c) : (object)c);
-	}
+	/// <summary>other enters obj's trigger, or with touch collides with it.</summary>
+	static void Hit (string obj, string other, bool touch = false) { Host.Contact (Obj (obj), Obj (other), touch); }
 
 	static string[] Out (Action act)
 	{
@@ -395,7 +385,7 @@ public class GameTests
 		pad.SendMessage ("twoplayersBlue_twobuttonsmode2KickHold");
 		Assert.Equal (new[] { 1000, 1000, 0, -1000, 0 }, new[] { "RedPlayer1/RightLeg", "RedPlayer1/LeftLeg", "RedPlayer2/LeftLeg", "BluePlayer2/LeftLeg", "BluePlayer1/LeftLeg" }.Select (Motor));
 		Assert.Equal (0, Obj ("RedPlayer1").GetComponent<Rigidbody2D> ().velocity.y);
-		Hit ("RedPlayer1/RightFoot", "Ground", "OnTriggerStay2D");
+		Hit ("RedPlayer1/RightFoot", "Ground");
 		pad.SendMessage ("twoplayersRed_twobuttonsmode1KickHold");
 		Assert.Equal (60, Obj ("RedPlayer1").GetComponent<Rigidbody2D> ().velocity.y, 3);
 		pad.SendMessage ("oneplayerRed_twobuttonsmode2KickRelease");
@@ -408,9 +398,9 @@ public class GameTests
 	{
 		Launch ();
 		Rigidbody2D ball = Obj ("Top").GetComponent<Rigidbody2D> ();
-		Hit ("RedPlayer1/LeftFoot", "Ground", "OnTriggerStay2D");
-		Hit ("Top", "RedPlayer1/Head", "OnCollisionEnter2D");
-		Hit ("Top", "BluePlayer1/Head", "OnCollisionEnter2D");
+		Hit ("RedPlayer1/LeftFoot", "Ground");
+		Hit ("Top", "RedPlayer1/Head", true);
+		Hit ("Top", "BluePlayer1/Head", true);
 		Assert.Equal ("(0.00, 0.00)", ball.velocity.ToString ());
 		Obj ("Top").SendMessage ("startFade");
 		Assert.True (ball.isKinematic);
@@ -420,12 +410,12 @@ public class GameTests
 		Assert.True (Obj ("Top").GetComponent<SpriteRenderer> ().enabled);
 		Engine.Step (1.4f);
 		Assert.False (ball.isKinematic);
-		Hit ("Top", "RedPlayer2/LeftArm", "OnCollisionEnter2D");
+		Hit ("Top", "RedPlayer2/LeftArm", true);
 		Assert.InRange (ball.velocity.x, -14, -8);
 		Assert.InRange (ball.velocity.y, 7, 13);
 		Obj ("Top").SendMessage ("startFade");
 		Engine.Step (1.9f);
-		Hit ("Top", "BluePlayer2/RightLeg", "OnCollisionEnter2D");
+		Hit ("Top", "BluePlayer2/RightLeg", true);
 		Assert.InRange (ball.velocity.x, 8, 14);
 		Obj ("Top").SendMessage ("startFade");
 		Engine.Step (0.3f);
@@ -442,14 +432,14 @@ public class GameTests
 		Rigidbody2D ball = Obj ("Top").GetComponent<Rigidbody2D> ();
 		Engine.Step (5f);
 		Assert.Equal ("(0.00, 2.00)", ball.velocity.ToString ());
-		string[] log = Out (() => Hit ("Top", "Pota", "OnCollisionEnter2D"));
+		string[] log = Out (() => Hit ("Top", "Pota", true));
 		Assert.Equal (Enumerable.Repeat ("sound: goalPostHit", 6).Append ("sound: ballHit"), log);
 		ball.velocity = new Vector2 (3, 2);
-		Hit ("Top", "BluePlayer1/LeftArm", "OnCollisionEnter2D");
+		Hit ("Top", "BluePlayer1/LeftArm", true);
 		Assert.Equal ("(6.00, 4.00)", ball.velocity.ToString ());
-		Hit ("Top", "BluePlayer1/RightLeg", "OnCollisionEnter2D");
+		Hit ("Top", "BluePlayer1/RightLeg", true);
 		Assert.Equal ("(7.50, 5.00)", ball.velocity.ToString ());
-		Hit ("Top", "RedPlayer2/Head", "OnCollisionEnter2D");
+		Hit ("Top", "RedPlayer2/Head", true);
 		Engine.Step (0.02f);
 		Assert.Equal ("(10.00, 10.00)", ball.velocity.ToString ());
 		ball.velocity = new Vector2 (-30, 30);
@@ -502,25 +492,25 @@ public class GameTests
 		Engine.Press (KeyCode.UpArrow);
 		Engine.Step (0.04f);
 		Assert.Equal ("(0.00, 0.00)", sag.velocity.ToString ());
-		Hit ("SagBacak", "Ground", "OnCollisionEnter2D");
-		Hit ("SolBacak", "Ground", "OnCollisionEnter2D");
+		Hit ("SagBacak", "Ground", true);
+		Hit ("SolBacak", "Ground", true);
 		Engine.Step (0.04f);
 		Assert.Equal ("(-600.00, 1400.00)", sag.velocity.ToString ());
 		Engine.Press (KeyCode.W);
-		Hit ("SagBacak", "Ground", "OnCollisionEnter2D");
+		Hit ("SagBacak", "Ground", true);
 		Engine.Press (KeyCode.UpArrow);
 		Engine.Step (0.04f);
 		Assert.Equal ("(0.00, 0.00)", sol.velocity.ToString ());
 		Assert.Equal ("(-600.00, 1400.00)", sag.velocity.ToString ());
 		ms.nextRoundforWrestle ();
 		Engine.Step (1.4f);
-		Hit ("SolBacak", "Ground", "OnCollisionEnter2D");
+		Hit ("SolBacak", "Ground", true);
 		Engine.Press (KeyCode.UpArrow);
 		Engine.Press (KeyCode.W);
 		Engine.Step (0.04f);
 		Assert.Equal ("(0.00, 0.00)", sag.velocity.ToString ());
 		Assert.Equal ("(600.00, 1400.00)", sol.velocity.ToString ());
-		Hit ("SagBacak", "Ground", "OnCollisionEnter2D");
+		Hit ("SagBacak", "Ground", true);
 		Engine.Step (0.04f);
 		Assert.Equal ("(0.00, 0.00)", sag.velocity.ToString ());
 	}
